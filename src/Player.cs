@@ -1,0 +1,59 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Player : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+    void OnCollisionEnter2D(Collision2D Enemy)
+    {
+
+        if (Enemy.gameObject.tag == "Enemy")
+        {
+            StartCoroutine("Die");
+        }
+
+    }
+
+    IEnumerator Die()
+    {
+
+        // Making the collider a trigger lets the body fall through the ground while dying.
+        bool anim_bool =  true;
+        GetComponent<PolygonCollider2D>().isTrigger = true;
+        GetComponent<Animator>().SetBool("Death", anim_bool);
+        
+        {
+            bool animation_bool = false;
+            // U, L and R are all set true, since animation_bool is false and negated.
+            GetComponent<Animator>().SetBool("U", !animation_bool);
+            GetComponent<Animator>().SetBool("L", !animation_bool);
+            GetComponent<Animator>().SetBool("R", !animation_bool);
+
+            //This sets constant force to true, so you fall down as the animation happens for dying
+            GetComponent<ConstantForce2D>().enabled = true;
+
+            // Half a second for the fall and death animation before the sprite is removed.
+            yield return new WaitForSeconds(0.5f);
+        } //Yield to do this part
+
+        //Make sprite become invisible
+        GetComponent<SpriteRenderer>().sprite = null;
+
+        yield return new WaitForSeconds(1f);
+        // Restarts from build index 0 one second after the sprite vanishes.
+        SceneManager.LoadScene(0);
+
+    }
+
+}
