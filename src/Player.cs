@@ -15,10 +15,10 @@ public class Player : MonoBehaviour {
 		
 	}
 
-    void OnCollisionEnter2D(Collision2D Enemy)
+    void OnCollisionEnter2D(Collision2D collision)
     {
 
-        if (Enemy.gameObject.tag == "Enemy")
+        if (collision.gameObject.tag == "Enemy")
         {
             StartCoroutine("Die");
         }
