@@ -29,16 +29,13 @@ public class Player : MonoBehaviour {
     {
 
         // Making the collider a trigger lets the body fall through the ground while dying.
-        bool anim_bool =  true;
         GetComponent<PolygonCollider2D>().isTrigger = true;
-        GetComponent<Animator>().SetBool("Death", anim_bool);
+        GetComponent<Animator>().SetBool("Death", true);
         
         {
-            bool animation_bool = false;
-            // U, L and R are all set true, since animation_bool is false and negated.
-            GetComponent<Animator>().SetBool("U", !animation_bool);
-            GetComponent<Animator>().SetBool("L", !animation_bool);
-            GetComponent<Animator>().SetBool("R", !animation_bool);
+            GetComponent<Animator>().SetBool("U", true);
+            GetComponent<Animator>().SetBool("L", true);
+            GetComponent<Animator>().SetBool("R", true);
 
             //This sets constant force to true, so you fall down as the animation happens for dying
             GetComponent<ConstantForce2D>().enabled = true;
